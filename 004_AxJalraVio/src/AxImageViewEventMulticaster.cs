@@ -1,0 +1,39 @@
+using System.Windows.Forms;
+
+namespace AxJalraVio
+{
+    /// <summary>
+    /// Forwards each viewer mouse callback to the hosting AxImageView, packing button, shift and
+    /// coordinates into an event object.
+    /// </summary>
+    public class AxImageViewEventMulticaster : JalraVio._IImageViewEvents
+    {
+        private AxImageView parent;
+
+        public AxImageViewEventMulticaster(AxImageView parent)
+        {
+            this.parent = parent;
+        }
+
+        public virtual void MouseMove(int button, int shift, double dX, double dY)
+        {
+            _IImageViewEvents_MouseMoveEvent o = new _IImageViewEvents_MouseMoveEvent(button, shift, dX, dY);
+            // The control, not this forwarder, is passed as sender, so handlers see the
+            // AxImageView.
+            parent.RaiseOnMouseMoveEvent(parent, o);
+        }
+
+        public virtual void MouseUp(int button, int shift, double dX, double dY)
+        {
+            _IImageViewEvents_MouseUpEvent o = new _IImageViewEvents_MouseUpEvent(button, shift, dX, dY);
+            parent.RaiseOnMouseUpEvent(parent, o);
+        }
+
+        public virtual void MouseDown(int button, int shift, double dX, double dY)
+        {
+            _IImageViewEvents_MouseDownEvent o = new _IImageViewEvents_MouseDownEvent(button, shift, dX, dY);
+            parent.RaiseOnMouseDownEvent(parent, o);
+        }
+    }
+
+}
