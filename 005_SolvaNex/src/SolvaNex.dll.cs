@@ -139,6 +139,25 @@ namespace SolvaNex
 
 		[DispId(43)]
 		public virtual extern void PutClipboard([In] ref Array saImage, [In] int Bitdepth = 0, [In] bool Grayscale = false, [In] bool Progressive = false);
+
+		public virtual extern event _IImageFileEvents_ErrorEventHandler Error;
+	}
+	[ComImport, Guid("0E2D0B08-B91F-489B-9533-CF84C54DA2F4"), CoClass(typeof(ImageFileClass))]
+	public interface ImageFile : IImageFile, _IImageFileEvents_Event
+	{
+	}
+	[ComEventInterface(typeof(_IImageFileEvents), typeof(_IImageFileEvents_EventProvider)), ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
+	public interface _IImageFileEvents_Event
+	{
+		event _IImageFileEvents_ErrorEventHandler Error;
+	}
+	internal sealed partial class _IImageFileEvents_EventProvider
+	{
+		event _IImageFileEvents_ErrorEventHandler _IImageFileEvents_Event.Error
+		{
+			add { add_Error(value); }
+			remove { remove_Error(value); }
+		}
 	}
 	[ComImport, InterfaceType(ComInterfaceType.InterfaceIsIDispatch), TypeLibType(TypeLibTypeFlags.FDispatchable), Guid("9053824D-EF16-4F36-BAEE-B29789FD633B")]
 	public interface _IImageFileEvents

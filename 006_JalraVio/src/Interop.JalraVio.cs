@@ -253,6 +253,30 @@ namespace JalraVio {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispIdAttribute(113)]
         public virtual extern void ShrinkToFit();
+
+        public virtual extern event _IImageViewEvents_MouseDownEventHandler MouseDown;
+
+        public virtual extern event _IImageViewEvents_MouseUpEventHandler MouseUp;
+
+        public virtual extern event _IImageViewEvents_MouseMoveEventHandler MouseMove;
+    }
+    
+    [System.Runtime.InteropServices.ComImport]
+    [System.Runtime.InteropServices.GuidAttribute("FFB86F43-7B62-4AD0-8CD2-83B78EEB7EA6")]
+    [System.Runtime.InteropServices.CoClassAttribute(typeof(ImageViewClass))]
+    public interface ImageView : IImageView, _IImageViewEvents_Event {
+    }
+    
+    [System.Runtime.InteropServices.ComEventInterfaceAttribute(typeof(_IImageViewEvents), typeof(_IImageViewEvents_EventProvider))]
+    [System.Runtime.InteropServices.ComVisibleAttribute(false)]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)]
+    public interface _IImageViewEvents_Event {
+        
+        event _IImageViewEvents_MouseDownEventHandler MouseDown;
+        
+        event _IImageViewEvents_MouseUpEventHandler MouseUp;
+        
+        event _IImageViewEvents_MouseMoveEventHandler MouseMove;
     }
     
     [System.Runtime.InteropServices.ComImport]

@@ -26,6 +26,37 @@ using System.Runtime.InteropServices;
         public int m_dwCookie;
     }
 
+    /// <summary>
+    /// Event interface _IImageTransformEvents
+    /// </summary>
+    [ComImport]
+    [Guid("D0F531EE-0AD7-4737-9EB2-526828C84861")]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    public interface _IImageTransformEvents
+    {
+    }
+
+    /// <summary>
+    /// Event interface _IImageTransformEvents_Event
+    /// </summary>
+    [ComEventInterface(typeof(_IImageTransformEvents), typeof(_IImageTransformEvents_EventProvider))]
+    [ComVisible(false)]
+    [TypeLibType(TypeLibTypeFlags.FHidden)]
+    public interface _IImageTransformEvents_Event
+    {
+    }
+
+    /// <summary>
+    /// Image transform, the coclass interface of ImageTransformClass
+    /// </summary>
+    [ComImport]
+    [Guid("D4FC78B8-BAA8-4909-A17A-F091B0247477")]
+    [CoClass(typeof(ImageTransformClass))]
+    public interface ImageTransform : IImageTransform, _IImageTransformEvents_Event
+    {
+    }
+
     # region Event Provider ( ComEventProvider )
 
 
@@ -97,7 +128,7 @@ using System.Runtime.InteropServices;
             // queue, so the garbage collector does not run the finalizer again later. Swapping the
             // two calls would still work, but dropping the second one would allow cleanup to run
             // twice.
-            Finalize();
+            this.GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             // This call has no effect on objects that have no finalizer. Calling it more than once
             // is harmless.
             GC.SuppressFinalize(this);

@@ -125,6 +125,28 @@ namespace NorbeNia
     }
 
 
+    [ComImport]
+    [Guid("7426DB0B-2E29-4EAC-9EA7-4F8E943A7921")]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    [TypeLibType((short)4096)]
+    public interface _IImagePaintEvents
+    {
+    }
+
+    [ComEventInterface(typeof(_IImagePaintEvents), typeof(_IImagePaintEvents_EventProvider))]
+    [ComVisible(false)]
+    [TypeLibType((short)16)]
+    public interface _IImagePaintEvents_Event
+    {
+    }
+
+    [Guid("83CA1934-932E-422C-BB3A-306002DE09DD")]
+    [CoClass(typeof(ImagePaintClass))]
+    [ComImport()]
+    public interface ImagePaint : IImagePaint, _IImagePaintEvents_Event
+    {
+    }
+
     [ClassInterface(ClassInterfaceType.None)]
     internal sealed class _IImagePaintEvents_SinkHelper : _IImagePaintEvents
     {
@@ -162,7 +184,7 @@ namespace NorbeNia
 
         public void Dispose()
         {
-            this.Finalize();
+            this.GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             System.GC.SuppressFinalize(this);
         }
 
