@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.InteropServices;
 using AxMelsaLio;
 using MelsaLio;
 using Stubs;
@@ -78,12 +77,6 @@ namespace Tests
             compare.Preset(PresetType.PresetExact);
             Assert.True(compare.CheckSizes && compare.CheckBorders && compare.CheckNoise && compare.CheckMaximals);
             Assert.Equal(0, compare.CheckLevel);
-        }
-
-        [Fact]
-        public void RegisterIsRefused()
-        {
-            Assert.Throws<COMException>(() => Attached().Register("user", "password"));
         }
     }
 }

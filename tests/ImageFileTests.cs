@@ -56,6 +56,28 @@ namespace Tests
         }
 
         [Fact]
+        public void RemovingOneOfTwoHandlersKeepsTheOtherAndTheLastDropsTheConnection()
+        {
+            var others = new List<int>();
+            _IImageFileEvents_ErrorEventHandler first = errors.Add, second = others.Add;
+            file.Error += first;
+            file.Error += second;
+            file.Error -= first;
+            string notAnImage = TempPath(".png");
+            File.WriteAllText(notAnImage, "not an image");
+            Assert.Null(file.LoadImage(notAnImage));
+            Assert.Equal(new[] { (int)niErrorCodes.niErrUNKNOWNFORMAT }, others);
+            Assert.Empty(errors);
+
+            file.Error -= second;
+            file.Error += first;
+            file.LoadImage(notAnImage);
+            Assert.Single(others);
+            Assert.Single(errors);
+            File.Delete(notAnImage);
+        }
+
+        [Fact]
         public void ImagesGoToTheClipboardAndBack()
         {
             Array image = ImageCompareTests.Picture(8, 8);

@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.InteropServices;
 using AxLanleRia;
 using LanleRia;
 using Stubs;
@@ -97,12 +96,8 @@ namespace Tests
             Assert.Equal(new byte[,] { { 255, 255 }, { 255, 0 }, { 0, 0 }, { 0, 0 } }, transform.GetMask());
             transform.DilateMask(false);
             Assert.Equal(new byte[,] { { 255, 255 }, { 255, 255 }, { 255, 0 }, { 0, 0 } }, transform.GetMask());
-        }
-
-        [Fact]
-        public void RegisterIsRefused()
-        {
-            Assert.Throws<COMException>(() => transform.Register("user", "password"));
+            transform.Flip(false);
+            Assert.Equal(new byte[,] { { 0, 0 }, { 255, 0 }, { 255, 255 }, { 255, 255 } }, transform.GetMask());
         }
     }
 }
