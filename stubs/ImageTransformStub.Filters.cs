@@ -205,7 +205,7 @@ namespace Stubs
                 if (random.NextDouble() >= dPenetration)
                     return image[x, y];
                 int nx = x + random.Next(-nDistance, nDistance + 1), ny = y + random.Next(-nDistance, nDistance + 1);
-                return image[Math.Max(0, Math.Min(Width - 1, nx)), Math.Max(0, Math.Min(Height - 1, ny))];
+                return AtEdge(image, nx, ny);
             }));
         }
 
@@ -380,7 +380,7 @@ namespace Stubs
                 double r = 0, g = 0, b = 0;
                 for (int i = 0; i < kernel.Length; i++)
                 {
-                    int c = source[Math.Max(0, Math.Min(Width - 1, x + i % size - half)), Math.Max(0, Math.Min(Height - 1, y + i / size - half))];
+                    int c = AtEdge(source, x + i % size - half, y + i / size - half);
                     r += kernel[i] * Pixels.R(c);
                     g += kernel[i] * Pixels.G(c);
                     b += kernel[i] * Pixels.B(c);
@@ -427,8 +427,7 @@ namespace Stubs
         {
             double a = angle * Math.PI / 180;
             int dx = (int)Math.Round(Math.Cos(a) * reach), dy = -(int)Math.Round(Math.Sin(a) * reach);
-            double At(int i, int j) => lumas[Math.Max(0, Math.Min(Width - 1, i)), Math.Max(0, Math.Min(Height - 1, j))];
-            return (At(x + dx, y + dy) - At(x - dx, y - dy)) / 2;
+            return (AtEdge(lumas, x + dx, y + dy) - AtEdge(lumas, x - dx, y - dy)) / 2;
         }
 
         /// <summary>

@@ -366,6 +366,12 @@ namespace Stubs
             return Pixels.Ole(Channel(h + 1 / 3.0), Channel(h), Channel(h - 1 / 3.0));
         }
 
+        /// <summary>
+        /// The value at a point, a point outside moved to the nearest edge.
+        /// </summary>
+        private static T AtEdge<T>(T[,] pixels, int x, int y) =>
+            pixels[Math.Max(0, Math.Min(pixels.GetLength(0) - 1, x)), Math.Max(0, Math.Min(pixels.GetLength(1) - 1, y))];
+
         private bool Inside(int x, int y) => !IsMaskValid() || mask[x, y] != 0;
 
         /// <summary>
@@ -465,7 +471,7 @@ namespace Stubs
                 for (int j = y0 - reach + 1; j <= y0 + reach; j++)
                 {
                     double weight = Tap(x - i, reach) * Tap(y - j, reach);
-                    int c = image[Math.Max(0, Math.Min(Width - 1, i)), Math.Max(0, Math.Min(Height - 1, j))];
+                    int c = AtEdge(image, i, j);
                     r += weight * Pixels.R(c);
                     g += weight * Pixels.G(c);
                     b += weight * Pixels.B(c);
