@@ -58,9 +58,12 @@ namespace Tests
             var viewer = (ImageView)ComHost.CreateObject(typeof(ImageViewClass).GUID);
             var moves = new List<double>();
             JalraVio._IImageViewEvents_MouseMoveEventHandler handler = (button, shift, x, y) => moves.Add(x);
+            viewer.MouseDown -= (button, shift, x, y) => { };
+            viewer.MouseUp -= (button, shift, x, y) => { };
             viewer.MouseMove += handler;
             var mouse = ((ImageViewStub)viewer).Mouse;
             mouse.Move(5, 1);
+            viewer.MouseMove -= handler;
             viewer.MouseMove -= handler;
             mouse.Move(6, 1);
             Assert.Equal(new[] { 5.0 }, moves);

@@ -40,8 +40,9 @@ namespace JalraVio
                 try
                 {
                     // The count is read before RemoveAt, so a count of 1 below means the list has
-                    // just become empty.
-                    int count = this.m_aEventSinkHelpers.Count;
+                    // just become empty. With no list yet, or none left, the count is 0 and nothing
+                    // changes.
+                    int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
                     int i = 0;
                     if (i < count)
                     {
@@ -110,7 +111,7 @@ namespace JalraVio
                 System.Threading.Monitor.Enter(this);
                 try
                 {
-                    int count = this.m_aEventSinkHelpers.Count;
+                    int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
                     int i = 0;
                     if (i < count)
                     {
@@ -169,7 +170,7 @@ namespace JalraVio
                 System.Threading.Monitor.Enter(this);
                 try
                 {
-                    int count = this.m_aEventSinkHelpers.Count;
+                    int count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
                     int i = 0;
                     if (i < count)
                     {
