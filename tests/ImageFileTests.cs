@@ -60,6 +60,7 @@ namespace Tests
         {
             var others = new List<int>();
             _IImageFileEvents_ErrorEventHandler first = errors.Add, second = others.Add;
+            file.Error -= first;
             file.Error += first;
             file.Error += second;
             file.Error -= first;
@@ -69,6 +70,7 @@ namespace Tests
             Assert.Equal(new[] { (int)niErrorCodes.niErrUNKNOWNFORMAT }, others);
             Assert.Empty(errors);
 
+            file.Error -= second;
             file.Error -= second;
             file.Error += first;
             file.LoadImage(notAnImage);

@@ -57,7 +57,7 @@ namespace SolvaNex
             System.Threading.Monitor.Enter(this);
             try
             {
-                var tmp = m_aEventSinkHelpers.Count;
+                var tmp = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (var tmp2 = 0; tmp2 < tmp; tmp2++)
                 {
                     var tmp3 = (_IImageFileEvents_SinkHelper)m_aEventSinkHelpers[tmp2];
