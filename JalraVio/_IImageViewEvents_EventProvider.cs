@@ -20,14 +20,12 @@ namespace JalraVio
                     // a handler later sets everything up again.
                     if (this.m_ConnectionPoint == null)
                         this.Init();
-                    JalraVio._IImageViewEvents_SinkHelper _IImageViewEvents_SinkHelper = new JalraVio._IImageViewEvents_SinkHelper();
-                    int cookie;
+                    JalraVio._IImageViewEvents_SinkHelper sinkHelper = new JalraVio._IImageViewEvents_SinkHelper();
                     // Advise runs before the helper is stored. If it throws, the list is unchanged
                     // and there is nothing to undo.
-                    this.m_ConnectionPoint.Advise(_IImageViewEvents_SinkHelper, out cookie);
-                    _IImageViewEvents_SinkHelper.m_dwCookie = cookie;
-                    _IImageViewEvents_SinkHelper.m_MouseMoveDelegate = value;
-                    this.m_aEventSinkHelpers.Add(_IImageViewEvents_SinkHelper);
+                    this.m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
+                    sinkHelper.m_MouseMoveDelegate = value;
+                    this.m_aEventSinkHelpers.Add(sinkHelper);
                 }
                 finally
                 {
@@ -48,16 +46,16 @@ namespace JalraVio
                     {
                         do
                         {
-                            JalraVio._IImageViewEvents_SinkHelper _IImageViewEvents_SinkHelper = (JalraVio._IImageViewEvents_SinkHelper)this.m_aEventSinkHelpers[i];
+                            JalraVio._IImageViewEvents_SinkHelper sinkHelper = (JalraVio._IImageViewEvents_SinkHelper)this.m_aEventSinkHelpers[i];
                             // Only helpers holding a mouse-move delegate can match, since each
                             // helper carries one event's delegate. If nothing matches, nothing
                             // changes.
-                            if (_IImageViewEvents_SinkHelper.m_MouseMoveDelegate != null && _IImageViewEvents_SinkHelper.m_MouseMoveDelegate.Equals(value))
+                            if (sinkHelper.m_MouseMoveDelegate != null && sinkHelper.m_MouseMoveDelegate.Equals(value))
                             {
                                 // The helper leaves the list before Unadvise, so a failing
                                 // Unadvise still leaves it out of the list.
                                 this.m_aEventSinkHelpers.RemoveAt(i);
-                                this.m_ConnectionPoint.Unadvise(_IImageViewEvents_SinkHelper.m_dwCookie);
+                                this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                                 // The last handler is gone, so the connection point and list are
                                 // dropped, and the next add calls Init again.
                                 if (count == 1)
@@ -94,12 +92,10 @@ namespace JalraVio
                 {
                     if (this.m_ConnectionPoint == null)
                         this.Init();
-                    JalraVio._IImageViewEvents_SinkHelper _IImageViewEvents_SinkHelper = new JalraVio._IImageViewEvents_SinkHelper();
-                    int cookie;
-                    this.m_ConnectionPoint.Advise(_IImageViewEvents_SinkHelper, out cookie);
-                    _IImageViewEvents_SinkHelper.m_dwCookie = cookie;
-                    _IImageViewEvents_SinkHelper.m_MouseUpDelegate = value;
-                    this.m_aEventSinkHelpers.Add(_IImageViewEvents_SinkHelper);
+                    JalraVio._IImageViewEvents_SinkHelper sinkHelper = new JalraVio._IImageViewEvents_SinkHelper();
+                    this.m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
+                    sinkHelper.m_MouseUpDelegate = value;
+                    this.m_aEventSinkHelpers.Add(sinkHelper);
                 }
                 finally
                 {
@@ -117,11 +113,11 @@ namespace JalraVio
                     {
                         do
                         {
-                            JalraVio._IImageViewEvents_SinkHelper _IImageViewEvents_SinkHelper = (JalraVio._IImageViewEvents_SinkHelper)this.m_aEventSinkHelpers[i];
-                            if (_IImageViewEvents_SinkHelper.m_MouseUpDelegate != null && _IImageViewEvents_SinkHelper.m_MouseUpDelegate.Equals(value))
+                            JalraVio._IImageViewEvents_SinkHelper sinkHelper = (JalraVio._IImageViewEvents_SinkHelper)this.m_aEventSinkHelpers[i];
+                            if (sinkHelper.m_MouseUpDelegate != null && sinkHelper.m_MouseUpDelegate.Equals(value))
                             {
                                 this.m_aEventSinkHelpers.RemoveAt(i);
-                                this.m_ConnectionPoint.Unadvise(_IImageViewEvents_SinkHelper.m_dwCookie);
+                                this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                                 if (count == 1)
                                 {
                                     this.m_ConnectionPoint = null;
@@ -153,12 +149,10 @@ namespace JalraVio
                 {
                     if (this.m_ConnectionPoint == null)
                         this.Init();
-                    var _IImageViewEvents_SinkHelper = new _IImageViewEvents_SinkHelper();
-                    int cookie;
-                    this.m_ConnectionPoint.Advise(_IImageViewEvents_SinkHelper, out cookie);
-                    _IImageViewEvents_SinkHelper.m_dwCookie = cookie;
-                    _IImageViewEvents_SinkHelper.m_MouseDownDelegate = value;
-                    this.m_aEventSinkHelpers.Add(_IImageViewEvents_SinkHelper);
+                    var sinkHelper = new _IImageViewEvents_SinkHelper();
+                    this.m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
+                    sinkHelper.m_MouseDownDelegate = value;
+                    this.m_aEventSinkHelpers.Add(sinkHelper);
                 }
                 finally
                 {
@@ -176,11 +170,11 @@ namespace JalraVio
                     {
                         do
                         {
-                            JalraVio._IImageViewEvents_SinkHelper _IImageViewEvents_SinkHelper = (JalraVio._IImageViewEvents_SinkHelper)this.m_aEventSinkHelpers[i];
-                            if (_IImageViewEvents_SinkHelper.m_MouseDownDelegate != null && _IImageViewEvents_SinkHelper.m_MouseDownDelegate.Equals(value))
+                            JalraVio._IImageViewEvents_SinkHelper sinkHelper = (JalraVio._IImageViewEvents_SinkHelper)this.m_aEventSinkHelpers[i];
+                            if (sinkHelper.m_MouseDownDelegate != null && sinkHelper.m_MouseDownDelegate.Equals(value))
                             {
                                 this.m_aEventSinkHelpers.RemoveAt(i);
-                                this.m_ConnectionPoint.Unadvise(_IImageViewEvents_SinkHelper.m_dwCookie);
+                                this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                                 if (count == 1)
                                 {
                                     this.m_ConnectionPoint = null;
@@ -205,7 +199,6 @@ namespace JalraVio
         /// </summary>
         private void Init()
         {
-            System.Runtime.InteropServices.UCOMIConnectionPoint connectionPoint = null;
             var guid = new System.Guid(new byte[]
             {
                 38,
@@ -227,8 +220,7 @@ namespace JalraVio
             });
             // The byte array is the interface id of the outgoing event interface asked for from
             // the container.
-            this.m_ConnectionPointContainer.FindConnectionPoint(ref guid, out connectionPoint);
-            this.m_ConnectionPoint = connectionPoint;
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref guid, out this.m_ConnectionPoint);
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 

@@ -78,9 +78,6 @@ using System.Runtime.InteropServices;
         /// </summary>
         private void Init()
         {
-            // The out parameter assigns this variable anyway. The null start only gives it a value
-            // if the call throws.
-            UCOMIConnectionPoint pConnectionPoint = null;
             // Guid(byte[]) needs exactly 16 bytes, or it throws ArgumentException. It reads the
             // first four bytes as a little-endian int and the next two pairs as little-endian
             // shorts. Reordering any of these bytes changes the interface ID that is looked up,
@@ -90,9 +87,7 @@ using System.Runtime.InteropServices;
             // NullReferenceException. The COM call returns a failure HRESULT when the container
             // has no connection point for this ID. Interop turns that HRESULT into a COMException,
             // so Init then never reaches the list creation below.
-            m_ConnectionPointContainer.FindConnectionPoint(ref tmpGuid, out pConnectionPoint);
-            // The out value is already of this type, so the cast never fails here.
-            m_ConnectionPoint = (UCOMIConnectionPoint) pConnectionPoint;
+            m_ConnectionPointContainer.FindConnectionPoint(ref tmpGuid, out m_ConnectionPoint);
 
 
             // The list is created only here, so it stays null from construction until Init has

@@ -165,13 +165,11 @@ namespace NorbeNia
     {
         private void Init()
         {
-            System.Runtime.InteropServices.UCOMIConnectionPoint tmp = null;
             // These bytes form the event interface IID passed to FindConnectionPoint. Guid(byte[])
             // reads the first three fields little-endian, so the bytes are not in the textual GUID
             // order.
             System.Guid tmpGUID = new System.Guid(new byte[] { 0xB, 0xDB, 0x26, 0x74, 0x29, 0x2E, 0xAC, 0x4E, 0x9E, 0xA7, 0x4F, 0x8E, 0x94, 0x3A, 0x79, 0x21 });
-            m_ConnectionPointContainer.FindConnectionPoint(ref tmpGUID, out tmp);
-            m_ConnectionPoint = (System.Runtime.InteropServices.UCOMIConnectionPoint)tmp;
+            m_ConnectionPointContainer.FindConnectionPoint(ref tmpGUID, out m_ConnectionPoint);
             // Keeps the sink helpers alive and reachable, so each connection can later be found by
             // its cookie.
             m_aEventSinkHelpers = new System.Collections.ArrayList();

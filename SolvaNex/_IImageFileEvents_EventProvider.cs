@@ -14,21 +14,18 @@ namespace SolvaNex
         /// </summary>
         private void Init()
         {
-            UCOMIConnectionPoint tmp;
-            var tmp2 = new byte[16];
-            tmp2[0] = 0x4D; tmp2[1] = 0x82; tmp2[2] = 0x53; tmp2[3] = 0x90;
-            tmp2[4] = 0x16; tmp2[5] = 0xEF; tmp2[6] = 0x36; tmp2[7] = 0x4F;
-            tmp2[8] = 0xBA; tmp2[9] = 0xEE; tmp2[10] = 0xB2; tmp2[11] = 0x97;
-            tmp2[12] = 0x89; tmp2[13] = 0xFD; tmp2[14] = 0x63; tmp2[15] = 0x3B;
-            var tmp3 = new Guid(tmp2);
-            m_ConnectionPointContainer.FindConnectionPoint(ref tmp3, out tmp);
-            m_ConnectionPoint = (UCOMIConnectionPoint)tmp;
+            var iidBytes = new byte[16];
+            iidBytes[0] = 0x4D; iidBytes[1] = 0x82; iidBytes[2] = 0x53; iidBytes[3] = 0x90;
+            iidBytes[4] = 0x16; iidBytes[5] = 0xEF; iidBytes[6] = 0x36; iidBytes[7] = 0x4F;
+            iidBytes[8] = 0xBA; iidBytes[9] = 0xEE; iidBytes[10] = 0xB2; iidBytes[11] = 0x97;
+            iidBytes[12] = 0x89; iidBytes[13] = 0xFD; iidBytes[14] = 0x63; iidBytes[15] = 0x3B;
+            var iid = new Guid(iidBytes);
+            m_ConnectionPointContainer.FindConnectionPoint(ref iid, out m_ConnectionPoint);
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 
         public void add_Error(_IImageFileEvents_ErrorEventHandler handler)
         {
-            int tmp2;
             // Locks on this instance so adds and removes see a consistent sink list and connection
             // point.
             System.Threading.Monitor.Enter(this);
@@ -38,12 +35,11 @@ namespace SolvaNex
                     Init();
                 // Each handler gets its own sink and cookie, so adding one handler twice registers
                 // two sinks.
-                var tmp3 = new _IImageFileEvents_SinkHelper();
-                m_ConnectionPoint.Advise(tmp3, out tmp2);
+                var sinkHelper = new _IImageFileEvents_SinkHelper();
                 // The cookie lets remove_Error unadvise exactly this sink.
-                tmp3.m_dwCookie = tmp2;
-                tmp3.m_ErrorDelegate = handler;
-                m_aEventSinkHelpers.Add(tmp3);
+                m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
+                sinkHelper.m_ErrorDelegate = handler;
+                m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally
             {
@@ -57,18 +53,18 @@ namespace SolvaNex
             System.Threading.Monitor.Enter(this);
             try
             {
-                var tmp = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
-                for (var tmp2 = 0; tmp2 < tmp; tmp2++)
+                var count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
+                for (var i = 0; i < count; i++)
                 {
-                    var tmp3 = (_IImageFileEvents_SinkHelper)m_aEventSinkHelpers[tmp2];
+                    var sinkHelper = (_IImageFileEvents_SinkHelper)m_aEventSinkHelpers[i];
                     // Only the first matching sink is removed.
-                    if (((tmp3.m_ErrorDelegate != null) && tmp3.m_ErrorDelegate.Equals(handler)))
+                    if (sinkHelper.m_ErrorDelegate != null && sinkHelper.m_ErrorDelegate.Equals(handler))
                     {
-                        m_aEventSinkHelpers.RemoveAt(tmp2);
-                        m_ConnectionPoint.Unadvise(tmp3.m_dwCookie);
-                        // tmp holds the count before removal; at 1 the last sink is gone, so the
+                        m_aEventSinkHelpers.RemoveAt(i);
+                        m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                        // count holds the count before removal; at 1 the last sink is gone, so the
                         // connection is dropped.
-                        if (1 < tmp)
+                        if (1 < count)
                             break;
                         else
                         {
