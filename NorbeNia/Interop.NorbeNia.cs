@@ -9,10 +9,10 @@ namespace NorbeNia
     /// only through IImagePaint and the event interface. The source interface list is
     /// null-separated and ends with a double null.
     /// </summary>
-    [ClassInterface((short)0)]
+    [ClassInterface(ClassInterfaceType.None)]
     [ComSourceInterfaces("NorbeNia._IImagePaintEvents\0\0")]
     [Guid("8A0B4883-176C-4654-9DC7-73B31C3E9A9B")]
-    [TypeLibType((short)2)]
+    [TypeLibType(TypeLibTypeFlags.FCanCreate)]
     [DefaultMember("Register")]
     [ComImport()]
     public class ImagePaintClass : IImagePaint, ImagePaint, _IImagePaintEvents_Event
@@ -62,12 +62,12 @@ namespace NorbeNia
     }
 
     /// <summary>
-    /// TypeLibType 4160 marks a dual, dispatchable interface. Declaration order, not DispId order,
+    /// The interface is dual and dispatchable. Declaration order, not DispId order,
     /// sets the vtable slots. DrawTriangle (18) therefore sits before DrawPolyline (16), so do not
     /// sort or insert members.
     /// </summary>
     [Guid("83CA1934-932E-422C-BB3A-306002DE09DD")]
-    [TypeLibType((short)4160)]
+    [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     [DefaultMember("Register")]
     [ComImport()]
     public interface IImagePaint
@@ -128,14 +128,14 @@ namespace NorbeNia
     [ComImport]
     [Guid("7426DB0B-2E29-4EAC-9EA7-4F8E943A7921")]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    [TypeLibType((short)4096)]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
     public interface _IImagePaintEvents
     {
     }
 
     [ComEventInterface(typeof(_IImagePaintEvents), typeof(_IImagePaintEvents_EventProvider))]
     [ComVisible(false)]
-    [TypeLibType((short)16)]
+    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public interface _IImagePaintEvents_Event
     {
     }
