@@ -336,25 +336,19 @@ namespace JalraVio {
         /// component, so handlers should catch their own errors.
         /// </summary>
         public void MouseMove(int button, int shift, System.Double dX, System.Double dY) {
-            if ((this.m_MouseMoveDelegate != null)) {
+            if (this.m_MouseMoveDelegate != null) {
                 this.m_MouseMoveDelegate(button, shift, dX, dY);
-                return;
             }
-            return;
         }
         public void MouseUp(int button, int shift, System.Double dX, System.Double dY) {
-            if ((this.m_MouseUpDelegate != null)) {
+            if (this.m_MouseUpDelegate != null) {
                 this.m_MouseUpDelegate(button, shift, dX, dY);
-                return;
             }
-            return;
         }
         public void MouseDown(int button, int shift, System.Double dX, System.Double dY) {
-            if ((this.m_MouseDownDelegate != null)) {
+            if (this.m_MouseDownDelegate != null) {
                 this.m_MouseDownDelegate(button, shift, dX, dY);
-                return;
             }
-            return;
         }
         /// <summary>
         /// Every delegate starts null, so an event fired before any handler is attached does
