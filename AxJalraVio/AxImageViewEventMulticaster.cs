@@ -17,22 +17,22 @@ namespace AxJalraVio
 
         public virtual void MouseMove(int button, int shift, double dX, double dY)
         {
-            _IImageViewEvents_MouseMoveEvent o = new _IImageViewEvents_MouseMoveEvent(button, shift, dX, dY);
+            _IImageViewEvents_MouseMoveEvent mouseMoveEvent = new _IImageViewEvents_MouseMoveEvent(button, shift, dX, dY);
             // The control, not this forwarder, is passed as sender, so handlers see the
             // AxImageView.
-            parent.RaiseOnMouseMoveEvent(parent, o);
+            parent.RaiseOnMouseMoveEvent(parent, mouseMoveEvent);
         }
 
         public virtual void MouseUp(int button, int shift, double dX, double dY)
         {
-            _IImageViewEvents_MouseUpEvent o = new _IImageViewEvents_MouseUpEvent(button, shift, dX, dY);
-            parent.RaiseOnMouseUpEvent(parent, o);
+            _IImageViewEvents_MouseUpEvent mouseUpEvent = new _IImageViewEvents_MouseUpEvent(button, shift, dX, dY);
+            parent.RaiseOnMouseUpEvent(parent, mouseUpEvent);
         }
 
         public virtual void MouseDown(int button, int shift, double dX, double dY)
         {
-            _IImageViewEvents_MouseDownEvent o = new _IImageViewEvents_MouseDownEvent(button, shift, dX, dY);
-            parent.RaiseOnMouseDownEvent(parent, o);
+            _IImageViewEvents_MouseDownEvent mouseDownEvent = new _IImageViewEvents_MouseDownEvent(button, shift, dX, dY);
+            parent.RaiseOnMouseDownEvent(parent, mouseDownEvent);
         }
     }
 

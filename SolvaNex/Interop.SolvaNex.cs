@@ -14,7 +14,7 @@ namespace SolvaNex
 		/// </summary>
 		public int m_dwCookie;
 
-		public void Error(int a)
+		public void Error(int code)
 		{
 			// With no handler attached, the native Error callback is dropped rather than raising a
 			// null reference.
@@ -22,7 +22,7 @@ namespace SolvaNex
 			{
 				return;
 			}
-			this.m_ErrorDelegate(a);
+			this.m_ErrorDelegate(code);
 		}
 
 		internal _IImageFileEvents_SinkHelper()
