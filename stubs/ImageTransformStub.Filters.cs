@@ -243,7 +243,7 @@ namespace Stubs
         /// </summary>
         public void Texturize(double dAngle, double dAmount, Texture Type)
         {
-            int kind = (int)Type % 3;
+            var kind = (Texture)((int)Type % 3);
             bool waves = Type >= Texture.TextureNoiseWaves;
             double a = dAngle * Math.PI / 180;
             var texture = new int[Width, Height];
@@ -251,9 +251,9 @@ namespace Stubs
                 for (int y = 0; y < Height; y++)
                 {
                     double wave = waves ? 64 * Math.Sin((x * Math.Cos(a) - y * Math.Sin(a)) * Math.PI / 4) : 0;
-                    texture[x, y] = Pixels.Gray(128 + wave + Noise(kind == 2 ? 96 : 48));
+                    texture[x, y] = Pixels.Gray(128 + wave + Noise(kind == Texture.TextureNoiseDense ? 96 : 48));
                 }
-            if (kind == 1)
+            if (kind == Texture.TextureNoiseSoft)
                 texture = Convolved(Kernels[LowPassFilter.LowPassHigh], texture);
             double[,] depth = Pixels.Lumas(texture, Width, Height);
             Commit(Compute((x, y) =>
